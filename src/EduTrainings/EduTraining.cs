@@ -107,19 +107,19 @@ public static class EduTrainingExtensions
     /// </summary>
     public static List<JoinUser> GetJoinUsers(this EduTraining entity, IServiceProvider serviceProvider)
     {
-        var configuration = entity.GetProperty(JoinUsersPropertyName, default);
-        if (configuration == null)
+        var value = entity.GetProperty(JoinUsersPropertyName, default);
+        if (value == null)
         {
             return new List<JoinUser>();
         }
         // A list set in this request is cast back directly; only a JsonElement from storage is
         // parsed.
-        if (configuration.GetType() != typeof(JsonElement))
+        if (value.GetType() != typeof(JsonElement))
         {
-            return (List<JoinUser>)configuration;
+            return (List<JoinUser>)value;
         }
         // Parses with the registered IJsonSerializer using camelCase.
-        return GetJsonSerializer(serviceProvider).Deserialize<List<JoinUser>>(configuration.ToString(), true);
+        return GetJsonSerializer(serviceProvider).Deserialize<List<JoinUser>>(value.ToString(), true);
     }
 
     public static void SetJoinUsers(this EduTraining entity, List<JoinUser> joinUsers)
@@ -141,17 +141,17 @@ public static class EduTrainingExtensions
     /// </summary>
     public static List<FileInfoModel> GetFileModels(this EduTraining entity, string propertyName, IServiceProvider serviceProvider)
     {
-        var configuration = entity.GetProperty(propertyName, default);
-        if (configuration == null)
+        var value = entity.GetProperty(propertyName, default);
+        if (value == null)
         {
             return new List<FileInfoModel>();
         }
         // A value not yet saved keeps its list type, so it is returned without parsing.
-        if (configuration.GetType() != typeof(JsonElement))
+        if (value.GetType() != typeof(JsonElement))
         {
-            return (List<FileInfoModel>)configuration;
+            return (List<FileInfoModel>)value;
         }
-        return GetJsonSerializer(serviceProvider).Deserialize<List<FileInfoModel>>(configuration.ToString(), true);
+        return GetJsonSerializer(serviceProvider).Deserialize<List<FileInfoModel>>(value.ToString(), true);
     }
     #endregion
     /// <summary>

@@ -103,19 +103,19 @@ public static class MettingExtensions
     /// </summary>
     public static List<JoinUser> GetJoinUsers(this Metting entity, IServiceProvider serviceProvider)
     {
-        var configuration = entity.GetProperty(JoinUsersPropertyName, default);
-        if (configuration == null)
+        var value = entity.GetProperty(JoinUsersPropertyName, default);
+        if (value == null)
         {
             return new List<JoinUser>();
         }
         // A list set during this request is returned as is; a JsonElement means the value was
         // loaded from storage.
-        if (configuration.GetType() != typeof(JsonElement))
+        if (value.GetType() != typeof(JsonElement))
         {
-            return (List<JoinUser>)configuration;
+            return (List<JoinUser>)value;
         }
         // Parses with the registered IJsonSerializer using camelCase.
-        return GetJsonSerializer(serviceProvider).Deserialize<List<JoinUser>>(configuration.ToString(), true);
+        return GetJsonSerializer(serviceProvider).Deserialize<List<JoinUser>>(value.ToString(), true);
     }
 
     public static void SetJoinUsers(this Metting entity, List<JoinUser> joinUsers)
@@ -137,16 +137,16 @@ public static class MettingExtensions
     /// </summary>
     public static List<FileInfoModel> GetFileModels(this Metting entity, string propertyName, IServiceProvider serviceProvider)
     {
-        var configuration = entity.GetProperty(propertyName, default);
-        if (configuration == null)
+        var value = entity.GetProperty(propertyName, default);
+        if (value == null)
         {
             return new List<FileInfoModel>();
         }
-        if (configuration.GetType() != typeof(JsonElement))
+        if (value.GetType() != typeof(JsonElement))
         {
-            return (List<FileInfoModel>)configuration;
+            return (List<FileInfoModel>)value;
         }
-        return GetJsonSerializer(serviceProvider).Deserialize<List<FileInfoModel>>(configuration.ToString(), true);
+        return GetJsonSerializer(serviceProvider).Deserialize<List<FileInfoModel>>(value.ToString(), true);
     }
     #endregion
     /// <summary>

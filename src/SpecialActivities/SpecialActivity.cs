@@ -67,18 +67,18 @@ public static class SpecialActivityExtensions
     /// </summary>
     public static List<FileInfoModel> GetFileModels(this SpecialActivity entity, string propertyName, IServiceProvider serviceProvider)
     {
-        var configuration = entity.GetProperty(propertyName, default);
-        if (configuration == null)
+        var value = entity.GetProperty(propertyName, default);
+        if (value == null)
         {
             return new List<FileInfoModel>();
         }
         // A list set during this request is still a list object and is cast back without parsing.
-        if (configuration.GetType() != typeof(JsonElement))
+        if (value.GetType() != typeof(JsonElement))
         {
-            return (List<FileInfoModel>)configuration;
+            return (List<FileInfoModel>)value;
         }
         // Uses the registered serializer with camelCase, the same as the other entity types.
-        return GetJsonSerializer(serviceProvider).Deserialize<List<FileInfoModel>>(configuration.ToString(), true);
+        return GetJsonSerializer(serviceProvider).Deserialize<List<FileInfoModel>>(value.ToString(), true);
     }
     #endregion
     private static IJsonSerializer GetJsonSerializer(IServiceProvider serviceProvider)

@@ -92,19 +92,19 @@ public static class TchDiscExtensions
     /// </summary>
     public static List<JoinUser> GetJoinUsers(this TchDisc entity,IServiceProvider serviceProvider)
     {
-        var configuration = entity.GetProperty(JoinUsersPropertyName, default);
-        if (configuration == null)
+        var value = entity.GetProperty(JoinUsersPropertyName, default);
+        if (value == null)
         {
             return new List<JoinUser>();
         }
         // An unsaved list is returned directly; only a JsonElement read from storage needs
         // parsing.
-        if (configuration.GetType() != typeof(JsonElement))
+        if (value.GetType() != typeof(JsonElement))
         {
-            return (List<JoinUser>)configuration;
+            return (List<JoinUser>)value;
         }
         // The second argument turns on camelCase for the registered serializer.
-        return GetJsonSerializer(serviceProvider).Deserialize<List<JoinUser>>(configuration.ToString(), true);
+        return GetJsonSerializer(serviceProvider).Deserialize<List<JoinUser>>(value.ToString(), true);
     }
 
     public static void SetJoinUsers(this TchDisc entity, List<JoinUser> joinUsers)
@@ -126,16 +126,16 @@ public static class TchDiscExtensions
     /// </summary>
     public static List<FileInfoModel> GetFileModels(this TchDisc entity, string propertyName,IServiceProvider serviceProvider)
     {
-        var configuration = entity.GetProperty(propertyName, default);
-        if (configuration == null)
+        var value = entity.GetProperty(propertyName, default);
+        if (value == null)
         {
             return new List<FileInfoModel>();
         }
-        if (configuration.GetType() != typeof(JsonElement))
+        if (value.GetType() != typeof(JsonElement))
         {
-            return (List<FileInfoModel>)configuration;
+            return (List<FileInfoModel>)value;
         }
-        return GetJsonSerializer(serviceProvider).Deserialize<List<FileInfoModel>>(configuration.ToString(),true);
+        return GetJsonSerializer(serviceProvider).Deserialize<List<FileInfoModel>>(value.ToString(),true);
     }
     #endregion
     /// <summary>

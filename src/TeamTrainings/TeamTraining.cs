@@ -69,20 +69,20 @@ public static class TeamTrainingExtensions
     /// </summary>
     public static List<JoinUser> GetJoinUsers(this TeamTraining entity)
     {
-        var configuration = entity.GetProperty(JoinUsersPropertyName, default);
-        if (configuration == null)
+        var value = entity.GetProperty(JoinUsersPropertyName, default);
+        if (value == null)
         {
             return new List<JoinUser>();
         }
         // A value set in this process is still the list object itself; only a value read back from
         // storage comes as a JsonElement that must be parsed.
-        if (configuration.GetType()!=typeof(JsonElement))
+        if (value.GetType()!=typeof(JsonElement))
         {
-            return (List<JoinUser>)configuration;
+            return (List<JoinUser>)value;
         }
         // Parses with System.Text.Json defaults, not the registered ABP serializer that the other
         // activity types use.
-        return System.Text.Json.JsonSerializer.Deserialize<List<JoinUser>>(configuration.ToString());
+        return System.Text.Json.JsonSerializer.Deserialize<List<JoinUser>>(value.ToString());
     }
 
     /// <summary>
@@ -106,17 +106,17 @@ public static class TeamTrainingExtensions
     /// </summary>
     public static List<FileManage.FileInfoModel> GetFileModels(this TeamTraining entity, string propertyName)
     {
-        var configuration = entity.GetProperty(propertyName, default);
-        if (configuration == null)
+        var value = entity.GetProperty(propertyName, default);
+        if (value == null)
         {
             return new List<FileManage.FileInfoModel>();
         }
         // An in-memory value is returned without parsing; a JsonElement means the value came from
         // storage.
-        if (configuration.GetType() != typeof(JsonElement))
+        if (value.GetType() != typeof(JsonElement))
         {
-            return (List<FileManage.FileInfoModel>)configuration;
+            return (List<FileManage.FileInfoModel>)value;
         }
-        return System.Text.Json.JsonSerializer.Deserialize<List<FileManage.FileInfoModel>>(configuration.ToString());
+        return System.Text.Json.JsonSerializer.Deserialize<List<FileManage.FileInfoModel>>(value.ToString());
     }
 }
